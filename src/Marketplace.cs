@@ -1,0 +1,47 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Marketplace : MonoBehaviour
+{
+    public InputField selling;
+    public InputField buying;
+
+    public int sellAmount;
+    public int buyAmount;
+    public void LogSell()
+    {
+        //converts text input from text box into an int for a new var
+        print(Convert.ToInt32(selling.text));
+        // Convert.ToInt32 throws on text that is not a whole number, so the trade below is skipped
+        // on such input.
+        sellAmount = Convert.ToInt32(selling.text);
+
+        //if function if lumber number is greater than  the number elsewhere than will not allow
+        //else will subtract from lumber and add to coins then print lumber number
+        if (gameObject.GetComponent<Lumber>().lumberNumber >= sellAmount)
+        {
+            this.GetComponent<Lumber>().lumberNumber = this.GetComponent<Lumber>().lumberNumber - sellAmount;
+            this.GetComponent<Coin>().coinNumber = this.GetComponent<Coin>().coinNumber + sellAmount;
+
+            this.GetComponent<Lumber>().lumberNumberText.text = this.GetComponent<Lumber>().lumberNumber.ToString();
+        }
+    }
+
+    //according to description basically does the oppisite of sell
+    public void LogBuy()
+    {
+        print(Convert.ToInt32(buying.text));
+        buyAmount = Convert.ToInt32(buying.text);
+
+        // Five coins buy one lumber with integer division, so a remainder is kept by neither side.
+        // Example: 23 coins spent gives 4 lumber.
+        if (this.GetComponent<Coin>().coinNumber >= buyAmount && buyAmount >= 5)
+        {
+            this.GetComponent<Coin>().coinNumber = this.GetComponent<Coin>().coinNumber - buyAmount;
+            this.GetComponent<Lumber>().lumberNumber = this.GetComponent<Lumber>().lumberNumber + (buyAmount/5);
+
+            this.GetComponent<Lumber>().lumberNumberText.text = this.GetComponent<Lumber>().lumberNumber.ToString();
+        }
+    }
+}

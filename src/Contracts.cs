@@ -99,9 +99,7 @@ public class Contracts : MonoBehaviour
         if (contractNumber == 4 && gameObject.GetComponent<Lumber>().lumberNumber >= 10000)
         {
             gameObject.GetComponent<Lumber>().lumberNumber -= 10000;
-            // xpReward is already 3000 per level for contract 4. Multiplying by 3 here gives 9000
-            // per level, e.g. 63000 XP at level 7.
-            gameObject.GetComponent<ExperinceBar>().wCutExperince += xpReward * 3;
+            gameObject.GetComponent<ExperinceBar>().wCutExperince += xpReward;
             contract4.SetActive(false);
         }
         if (contractNumber == 5 && jackProgress >= 35000)
@@ -136,6 +134,7 @@ public class Contracts : MonoBehaviour
             xpReward = 1000 * gameObject.GetComponent<ExperinceBar>().level;
             // Progress counters reset only for the contract that uses them.
             clickProgress = 0;
+            clickGoal = 1000;
             contract2.SetActive(true);
             xpRewardText2.text = xpReward + " XP".ToString();
         }
@@ -143,6 +142,7 @@ public class Contracts : MonoBehaviour
         {
             xpReward = 1000 * gameObject.GetComponent<ExperinceBar>().level;
             peonProgress = 0;
+            peonGoal = 15000;
             contract3.SetActive(true);
             xpRewardText3.text = xpReward + " XP".ToString();
         }
@@ -156,6 +156,7 @@ public class Contracts : MonoBehaviour
         {
             xpReward = 1000 * gameObject.GetComponent<ExperinceBar>().level;
             jackProgress = 0;
+            jackGoal = 35000;
             contract5.SetActive(true);
             xpRewardText5.text = xpReward + " XP".ToString();
         }

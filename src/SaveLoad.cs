@@ -164,18 +164,16 @@ public class SaveLoad : MonoBehaviour {
         gameObject.GetComponent<Contracts>().jackGoal = PlayerPrefs.GetInt("JackGoal");
 
         PlayerPrefs.GetFloat("ContractMinutes");
-        // These four keys are written with SetFloat but read here with GetInt, so they come back
-        // as 0 instead of the saved values.
-        gameObject.GetComponent<Contracts>().minutes = PlayerPrefs.GetInt("ContractMinutes");
+        gameObject.GetComponent<Contracts>().minutes = PlayerPrefs.GetFloat("ContractMinutes");
 
         PlayerPrefs.GetFloat("ContractSeconds");
-        gameObject.GetComponent<Contracts>().seconds = PlayerPrefs.GetInt("ContractSeconds");
+        gameObject.GetComponent<Contracts>().seconds = PlayerPrefs.GetFloat("ContractSeconds");
 
         PlayerPrefs.GetFloat("ContractMiliSeconds");
-        gameObject.GetComponent<Contracts>().milliseconds = PlayerPrefs.GetInt("ContractMiliSeconds");
+        gameObject.GetComponent<Contracts>().milliseconds = PlayerPrefs.GetFloat("ContractMiliSeconds");
 
         PlayerPrefs.GetFloat("ContractTime");
-        gameObject.GetComponent<Contracts>().contractTime = PlayerPrefs.GetInt("ContractTime");
+        gameObject.GetComponent<Contracts>().contractTime = PlayerPrefs.GetFloat("ContractTime");
 
         PlayerPrefs.GetFloat("PlayedHours");
         gameObject.GetComponent<Statistics>().playedHours = PlayerPrefs.GetFloat("PlayedHours");
@@ -224,15 +222,11 @@ public class SaveLoad : MonoBehaviour {
             afkBonus = 2;
         }
 
-        // By operator precedence the bonus multiplies only dayXP; the minute and hour parts are
-        // added once.
-        gameObject.GetComponent<ExperinceBar>().wCutExperince += minuteXP + hourXP + dayXP * afkBonus;
+        gameObject.GetComponent<ExperinceBar>().wCutExperince += (minuteXP + hourXP + dayXP) * afkBonus;
 
         
-        print("XP Gained " + minuteXP + hourXP + dayXP);
-        // The shown total leaves out the prestige multiplier, so it can differ from what was
-        // actually added.
-        afkText.text = (minuteXP + hourXP + dayXP) + " XP".ToString();
+        print("XP Gained " + (minuteXP + hourXP + dayXP) * afkBonus);
+        afkText.text = (minuteXP + hourXP + dayXP) * afkBonus + " XP".ToString();
         afkCanvas.SetActive(true);
 
     }

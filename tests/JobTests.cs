@@ -1,5 +1,3 @@
-using System;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -105,11 +103,7 @@ public class JobTests : Play
     public void ContractShowsItsProgressAndConfirmPaysItsXp()
     {
         Saved("int PrestigeLevel=4", "int Level=2");
-        var contracts = Get<Contracts>();
-        while (contracts.contractNumber != 2)
-        {
-            contracts.ContractTimerEnds();
-        }
+        Draw(2);
         Do("wait 0.1");
         Assert.Equal("xpRewardText2 \"2000 XP\"", Line("xpRewardText2"));
         for (int click = 0; click < 1000; click++)

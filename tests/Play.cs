@@ -54,6 +54,17 @@ public abstract class Play : IDisposable
         return Player.Find("GameManager").GetComponent<T>();
     }
 
+    /// <summary>
+    /// Draws contracts as the countdown does until the given one comes up.
+    /// </summary>
+    protected static void Draw(int contract)
+    {
+        while (Get<Contracts>().contractNumber != contract)
+        {
+            Get<Contracts>().ContractTimerEnds();
+        }
+    }
+
     protected string Printed => console.ToString();
 
     public void Dispose()

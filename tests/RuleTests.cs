@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -163,16 +162,5 @@ public class RuleTests : Play
         Assert.Equal((380f, "afkText \"380 XP\""), (Get<ExperinceBar>().wCutExperince, Line("afkText")));
         Saved("int Level=5", "int OneTimeDate=1", "int PrestigeLevel=3", away);
         Assert.Equal((760f, "afkText \"760 XP\""), (Get<ExperinceBar>().wCutExperince, Line("afkText")));
-    }
-
-    /// <summary>
-    /// Draws contracts as the countdown does until the given one comes up.
-    /// </summary>
-    static void Draw(int contract)
-    {
-        while (Get<Contracts>().contractNumber != contract)
-        {
-            Get<Contracts>().ContractTimerEnds();
-        }
     }
 }

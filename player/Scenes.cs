@@ -63,10 +63,8 @@ public static class Scenes
         Make("peonContract", Player.Find("contract3"), typeof(Text));
         Make("jackContract", Player.Find("contract5"), typeof(Text));
         var xpExchangeButton = Make("xpExchangeButton", null, null);
-        foreach (var name in new[] { "bankedXPText", "currentXPText" })
-        {
-            Make(name, xpExchangeButton, typeof(Text));
-        }
+        Make("bankedXPText", xpExchangeButton, typeof(Text));
+        Make("currentXPText", xpExchangeButton, typeof(Text));
         Make("exchanging", xpExchangeButton, typeof(InputField));
         Make("xpToLumber", xpExchangeButton, typeof(InputField));
         Make("bank", xpExchangeButton, typeof(Button)).GetComponent<Button>().onClick.AddListener(xpExchange.ExchangingXP);

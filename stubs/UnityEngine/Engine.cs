@@ -98,17 +98,15 @@ namespace UnityEngine
             }
         }
 
-        internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine)
-        {
-            Step(owner, routine);
-        }
-
         internal static void InvokeRepeating(MonoBehaviour owner, string method, float time, float rate)
         {
             timers.Add(new Timer { owner = owner, due = now + time, method = method, rate = rate });
         }
 
-        static void Step(MonoBehaviour owner, IEnumerator routine)
+        /// <summary>
+        /// Runs a coroutine to its next yield and has it resume when that yield is over.
+        /// </summary>
+        internal static void Step(MonoBehaviour owner, IEnumerator routine)
         {
             bool more = false;
             Call(() => more = routine.MoveNext());

@@ -80,7 +80,7 @@ namespace UnityEngine
     {
         public void StartCoroutine(IEnumerator routine)
         {
-            Engine.StartCoroutine(this, routine);
+            Engine.Step(this, routine);
         }
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)

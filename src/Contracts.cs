@@ -59,7 +59,7 @@ public class Contracts : MonoBehaviour
         }
 
         milliseconds -= Time.deltaTime * 100;
-        contractTimer.text = string.Format("{0}:{1}", minutes, seconds);
+        contractTimer.text = string.Format("{0}:{1:00}", minutes, seconds);
 
         // When the countdown hits 0:00, a new contract is drawn. ContractTimerEnds sets minutes
         // back to 15.

@@ -148,11 +148,10 @@ public class ExperinceBar : MonoBehaviour {
         {
             xPBar.GetComponent<Image>().fillAmount = wCutExperinceProgress /357785f;
         }
-        // Level 30 has no threshold. A float division by zero here gives Infinity or NaN, not an
-        // exception.
+        // Level 30 has no threshold, so the bar stays full.
         if (level == 30)
         {
-            xPBar.GetComponent<Image>().fillAmount = wCutExperinceProgress /0f;
+            xPBar.GetComponent<Image>().fillAmount = 1f;
         }
 
     }

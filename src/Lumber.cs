@@ -30,8 +30,8 @@ public class Lumber : MonoBehaviour
         xpGainedText.text = string.Empty.ToString();
     }
     /// <summary>
-    /// Each click starts its own timer, so an earlier click's timer can clear the text and the
-    /// running total before a later click's window has ended.
+    /// Each click stops the timers of the click before it, so only the last click's window clears
+    /// the text and the running total.
     /// </summary>
     IEnumerator LumberGained(float delay)
     {
@@ -114,6 +114,7 @@ public class Lumber : MonoBehaviour
 
         // The text set above is cleared fadeOut seconds later; an unlisted treeType leaves the
         // previous text in place.
+        StopAllCoroutines();
         StartCoroutine(XP(fadeOut));
 
 

@@ -12,14 +12,13 @@ public class Marketplace : MonoBehaviour
     public void LogSell()
     {
         //converts text input from text box into an int for a new var
-        print(Convert.ToInt32(selling.text));
-        // Convert.ToInt32 throws on text that is not a whole number, so the trade below is skipped
-        // on such input.
-        sellAmount = Convert.ToInt32(selling.text);
+        // Text that is not a whole number gives 0, so the trade below is skipped on such input.
+        int.TryParse(selling.text, out sellAmount);
+        print(sellAmount);
 
         //if function if lumber number is greater than  the number elsewhere than will not allow
         //else will subtract from lumber and add to coins then print lumber number
-        if (gameObject.GetComponent<Lumber>().lumberNumber >= sellAmount)
+        if (gameObject.GetComponent<Lumber>().lumberNumber >= sellAmount && sellAmount > 0)
         {
             this.GetComponent<Lumber>().lumberNumber = this.GetComponent<Lumber>().lumberNumber - sellAmount;
             this.GetComponent<Coin>().coinNumber = this.GetComponent<Coin>().coinNumber + sellAmount;
@@ -31,8 +30,8 @@ public class Marketplace : MonoBehaviour
     //according to description basically does the oppisite of sell
     public void LogBuy()
     {
-        print(Convert.ToInt32(buying.text));
-        buyAmount = Convert.ToInt32(buying.text);
+        int.TryParse(buying.text, out buyAmount);
+        print(buyAmount);
 
         // Five coins buy one lumber with integer division, so a remainder is kept by neither side.
         // Example: 23 coins spent gives 4 lumber.

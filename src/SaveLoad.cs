@@ -205,8 +205,8 @@ public class SaveLoad : MonoBehaviour {
         DateTime oldDate = DateTime.FromBinary(temp);
         print("oldDate: " + oldDate);
 
-        // A clock set backwards gives a negative span and therefore negative XP.
-        TimeSpan difference = currentDate.Subtract(oldDate);
+        // A clock set backwards counts as no time away.
+        TimeSpan difference = currentDate > oldDate ? currentDate.Subtract(oldDate) : TimeSpan.Zero;
         print("Difference: " + difference);
 
 

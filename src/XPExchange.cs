@@ -26,12 +26,11 @@ public class XPExchange : MonoBehaviour {
 
     public void ExchangingXP()
     {
-        // Convert.ToInt32 throws FormatException on non-numeric input; an empty field converts to
-        // 0.
-        bankAmount = System.Convert.ToInt32(exchanging.text);
+        // Text that is not a whole number, or an empty field, gives 0.
+        int.TryParse(exchanging.text, out bankAmount);
 
-        // A negative amount passes this check and would move XP out of the bank.
-        if (gameObject.GetComponent<ExperinceBar>().wCutExperince >= bankAmount)
+        // Only a positive amount moves XP into the bank.
+        if (gameObject.GetComponent<ExperinceBar>().wCutExperince >= bankAmount && bankAmount > 0)
         {
             bankedXP += bankAmount;
             gameObject.GetComponent<ExperinceBar>().wCutExperince -= bankAmount;
@@ -41,7 +40,7 @@ public class XPExchange : MonoBehaviour {
 
     public void ExchangingForLumber()
     {
-        bankExchanged = System.Convert.ToInt32(xpToLumber.text);
+        int.TryParse(xpToLumber.text, out bankExchanged);
 
         // The 1000 minimum guarantees at least one lumber. Integer division drops the remainder:
         // 2500 spent gives 2 lumber and the 500 XP left over is lost.

@@ -171,6 +171,8 @@ public class JobTests : Play
         Saved("int PrestigeLevel=5", "int Level=30", "float Experince=3000");
         Do("wait 0.1", "type exchanging 2500", "click bank");
         Assert.Equal((2500, 500f), (Get<XPExchange>().bankedXP, Get<ExperinceBar>().wCutExperince));
+        Do("type exchanging -500", "click bank");
+        Assert.Equal((2500, 500f), (Get<XPExchange>().bankedXP, Get<ExperinceBar>().wCutExperince));
         Do("type xpToLumber 2500", "click exchange", "wait 0.1");
         Assert.Equal(2, Get<Lumber>().lumberNumber);
         Assert.Equal("bankedXPText \"0 XP\"", Line("bankedXPText"));

@@ -91,7 +91,7 @@ public class RuleTests : Play
     {
         Saved("int Lumber=10", "int Coins=10");
         Do("type selling ten", "click sell", "click buy", "wait 1");
-        Assert.Contains("FormatException", Printed);
+        Assert.DoesNotContain("FormatException", Printed);
         Assert.Equal((10, 10), (Get<Lumber>().lumberNumber, Get<Coin>().coinNumber));
         Assert.Equal("coinNumberText \"10\"", Line("coinNumberText"));
     }

@@ -103,6 +103,11 @@ namespace UnityEngine
             timers.Add(new Timer { owner = owner, due = now + time, method = method, rate = rate });
         }
 
+        internal static void StopCoroutines(MonoBehaviour owner)
+        {
+            timers.RemoveAll(t => t.owner == owner && t.routine != null);
+        }
+
         /// <summary>
         /// Runs a coroutine to its next yield and has it resume when that yield is over.
         /// </summary>

@@ -83,6 +83,11 @@ namespace UnityEngine
             Engine.Step(this, routine);
         }
 
+        public void StopAllCoroutines()
+        {
+            Engine.StopCoroutines(this);
+        }
+
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             Engine.InvokeRepeating(this, methodName, time, repeatRate);

@@ -59,8 +59,8 @@ public class Statistics : MonoBehaviour {
         
 
 
-        // Fields are shown without zero-padding, e.g. "1:5:3".
-        totalTimePlayedText.text = string.Format("{0}:{1}:{2}", playedHours, playedMinutes, playedSeconds);
+        // Minutes and seconds are shown with two digits, e.g. "1:05:03".
+        totalTimePlayedText.text = string.Format("{0}:{1:00}:{2:00}", playedHours, playedMinutes, playedSeconds);
 
 
     }

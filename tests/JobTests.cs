@@ -197,7 +197,7 @@ public class JobTests : Play
         Assert.Equal("peonsText \"3\"", Line("peonsText"));
         Assert.Equal("lumberJacksText \"2 / 50\"", Line("lumberJacksText"));
         Assert.Equal("totalClicksText \"2\"", Line("totalClicksText"));
-        Assert.Matches("^totalTimePlayedText \"0:1:[0-4]\"$", Line("totalTimePlayedText"));
+        Assert.Matches("^totalTimePlayedText \"0:01:0[0-4]\"$", Line("totalTimePlayedText"));
     }
 
     [Fact]
@@ -221,7 +221,7 @@ public class JobTests : Play
         Saved("int Level=12", "int Coins=50", "int Axe=1", "int PrestigeLevel=2");
         Do("click tree", "wait 5", "click reset", "wait 0.1");
         Assert.Equal((0, 1, 0, 0), (Get<Prestige>().prestigeLevel, Get<ExperinceBar>().level, Get<Coin>().coinNumber, Get<Blacksmith>().axeUpgrade));
-        Assert.Equal("totalTimePlayedText \"0:0:0\"", Line("totalTimePlayedText"));
+        Assert.Equal("totalTimePlayedText \"0:00:00\"", Line("totalTimePlayedText"));
         Assert.Equal("totalClicksText \"1\"", Line("totalClicksText"));
     }
 

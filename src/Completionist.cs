@@ -19,7 +19,7 @@ public class Completionist : MonoBehaviour
         upgradeTotal = gameObject.GetComponent<ExperinceBar>().treeType + gameObject.GetComponent<Blacksmith>().axeUpgrade + gameObject.GetComponent<Blacksmith>().peonAutoUpgrade;
         prestigeRankText.text = gameObject.GetComponent<Prestige>().prestigeLevel + " / 5";
         prestigeRankCounter.fillAmount = gameObject.GetComponent<Prestige>().prestigeLevel / 5f;
-        upgradesCounterText.text = upgradeTotal + " / 11".ToString();
+        upgradesCounterText.text = upgradeTotal + " / 11";
         upgradesCounter.fillAmount = upgradeTotal / 11f;
      }
 }

@@ -127,7 +127,7 @@ public class Contracts : MonoBehaviour
             // The reward scales with the current level, e.g. level 7 gives 7000 XP.
             xpReward = 1000 * gameObject.GetComponent<ExperinceBar>().level;
             contract1.SetActive(true);
-            xpRewardText1.text = xpReward + " XP".ToString();
+            xpRewardText1.text = xpReward + " XP";
         }
         if(contractNumber == 2)
         {
@@ -136,7 +136,7 @@ public class Contracts : MonoBehaviour
             clickProgress = 0;
             clickGoal = 1000;
             contract2.SetActive(true);
-            xpRewardText2.text = xpReward + " XP".ToString();
+            xpRewardText2.text = xpReward + " XP";
         }
         if (contractNumber == 3)
         {
@@ -144,12 +144,12 @@ public class Contracts : MonoBehaviour
             peonProgress = 0;
             peonGoal = 15000;
             contract3.SetActive(true);
-            xpRewardText3.text = xpReward + " XP".ToString();
+            xpRewardText3.text = xpReward + " XP";
         }
         if (contractNumber == 4)
         {
             xpReward = 3000 * gameObject.GetComponent<ExperinceBar>().level;
-            xpRewardText4.text = xpReward + " XP".ToString();
+            xpRewardText4.text = xpReward + " XP";
             contract4.SetActive(true);
         }
         if (contractNumber == 5)
@@ -158,7 +158,7 @@ public class Contracts : MonoBehaviour
             jackProgress = 0;
             jackGoal = 35000;
             contract5.SetActive(true);
-            xpRewardText5.text = xpReward + " XP".ToString();
+            xpRewardText5.text = xpReward + " XP";
         }
         minutes = 15;
     }

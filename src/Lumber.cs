@@ -27,7 +27,7 @@ public class Lumber : MonoBehaviour
     IEnumerator XP(float delay)
     {
         yield return new WaitForSeconds(delay);
-        xpGainedText.text = string.Empty.ToString();
+        xpGainedText.text = string.Empty;
     }
     /// <summary>
     /// Each click stops the timers of the click before it, so only the last click's window clears
@@ -36,7 +36,7 @@ public class Lumber : MonoBehaviour
     IEnumerator LumberGained(float delay)
     {
         yield return new WaitForSeconds(delay);
-        lumberGained.text = string.Empty.ToString();
+        lumberGained.text = string.Empty;
         // Reset here as well as cleared text, so clicks landing within one fade window add up in
         // the shown total, and the next click after the window starts again from zero.
         lumberNumberGotten = 0;
@@ -88,28 +88,28 @@ public class Lumber : MonoBehaviour
         //xp number is different per tree type so we can have different types of tree functios
         if (GetComponent<ExperinceBar>().treeType == 0)
         {
-            xpGainedText.text = "XP: 1+".ToString();
+            xpGainedText.text = "XP: 1+";
         }
 
         if (GetComponent<ExperinceBar>().treeType == 1)
         {
-            xpGainedText.text = "XP: 2+".ToString();
+            xpGainedText.text = "XP: 2+";
         }
         if (GetComponent<ExperinceBar>().treeType == 2)
         {
-            xpGainedText.text = "XP: 4+".ToString();
+            xpGainedText.text = "XP: 4+";
         }
         if (GetComponent<ExperinceBar>().treeType == 3)
         {
-            xpGainedText.text = "XP: 10+".ToString();
+            xpGainedText.text = "XP: 10+";
         }
         if (GetComponent<ExperinceBar>().treeType == 4)
         {
-            xpGainedText.text = "XP: 25+".ToString();
+            xpGainedText.text = "XP: 25+";
         }
         if (GetComponent<ExperinceBar>().treeType == 5)
         {
-            xpGainedText.text = "XP: 40+".ToString();
+            xpGainedText.text = "XP: 40+";
         }
 
         // The text set above is cleared fadeOut seconds later; an unlisted treeType leaves the

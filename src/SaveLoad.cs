@@ -226,7 +226,7 @@ public class SaveLoad : MonoBehaviour {
 
         
         print("XP Gained " + (minuteXP + hourXP + dayXP) * afkBonus);
-        afkText.text = (minuteXP + hourXP + dayXP) * afkBonus + " XP".ToString();
+        afkText.text = (minuteXP + hourXP + dayXP) * afkBonus + " XP";
         afkCanvas.SetActive(true);
 
     }

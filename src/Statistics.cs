@@ -23,7 +23,7 @@ public class Statistics : MonoBehaviour {
     void Update () {
 
         peonsText.text = gameObject.GetComponent<LumberHouse>().peons.ToString();
-        lumberJacksText.text = gameObject.GetComponent<LumberHouse>().lumberJacks + " / 50".ToString();
+        lumberJacksText.text = gameObject.GetComponent<LumberHouse>().lumberJacks + " / 50";
         totalClicksText.text = totalClicks.ToString();
 
         // playedMilliseconds counts hundredths, so reaching 100 means one second has passed.

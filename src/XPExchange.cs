@@ -20,8 +20,8 @@ public class XPExchange : MonoBehaviour {
 
     private void Update()
     {
-        currentXPText.text = gameObject.GetComponent<ExperinceBar>().wCutExperince + " XP".ToString();
-        bankedXPText.text = bankedXP + " XP".ToString();
+        currentXPText.text = gameObject.GetComponent<ExperinceBar>().wCutExperince + " XP";
+        bankedXPText.text = bankedXP + " XP";
     }
 
     public void ExchangingXP()

@@ -11,7 +11,6 @@ using System;
 public class SaveLoad : MonoBehaviour {
 
     DateTime currentDate;
-    DateTime oldDate;
 
     public Text afkText;
     public GameObject afkCanvas;
@@ -27,8 +26,6 @@ public class SaveLoad : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        // The result of this call is discarded; only the next line's read is used.
-        PlayerPrefs.GetInt("OneTimeDate");
         oneTimeDate = PlayerPrefs.GetInt("OneTimeDate");
         // OneTimeDate reads 0 when no save exists, so a timestamp is written first and Load has a
         // "sysString" to parse instead of failing on a missing value.
@@ -103,94 +100,64 @@ public class SaveLoad : MonoBehaviour {
     {
 
         // Load Values
-        PlayerPrefs.GetInt("Lumber");
         gameObject.GetComponent<Lumber>().lumberNumber = PlayerPrefs.GetInt("Lumber");
 
-        PlayerPrefs.GetFloat("Experince");
         gameObject.GetComponent<ExperinceBar>().wCutExperince = PlayerPrefs.GetFloat("Experince");
 
-        PlayerPrefs.GetInt("Level");
         gameObject.GetComponent<ExperinceBar>().level = PlayerPrefs.GetInt("Level");
 
-        PlayerPrefs.GetInt("Coins");
         gameObject.GetComponent<Coin>().coinNumber = PlayerPrefs.GetInt("Coins");
 
-        PlayerPrefs.GetInt("TreeShop");
         gameObject.GetComponent<LumberHouse>().treeUpgrade = PlayerPrefs.GetInt("TreeShop");
 
-        PlayerPrefs.GetInt("Tree");
         gameObject.GetComponent<ExperinceBar>().treeType = PlayerPrefs.GetInt("Tree");
 
-        PlayerPrefs.GetInt("Peons");
         gameObject.GetComponent<LumberHouse>().peons = PlayerPrefs.GetInt("Peons");
 
-        PlayerPrefs.GetInt("LumberJacks");
         gameObject.GetComponent<LumberHouse>().lumberJacks = PlayerPrefs.GetInt("LumberJacks");
 
-        PlayerPrefs.GetInt("Axe");
         gameObject.GetComponent<Blacksmith>().axeUpgrade = PlayerPrefs.GetInt("Axe");
 
-        PlayerPrefs.GetInt("PeonAxe");
         gameObject.GetComponent<Blacksmith>().peonAutoUpgrade = PlayerPrefs.GetInt("PeonAxe");
 
-        PlayerPrefs.GetInt("PrestigeLevel");
         gameObject.GetComponent<Prestige>().prestigeLevel = PlayerPrefs.GetInt("PrestigeLevel");
 
-        PlayerPrefs.GetInt("BankedXP");
         gameObject.GetComponent<XPExchange>().bankedXP = PlayerPrefs.GetInt("BankedXP");
 
-        PlayerPrefs.GetInt("ContractNumber");
         gameObject.GetComponent<Contracts>().contractNumber = PlayerPrefs.GetInt("ContractNumber");
 
-        PlayerPrefs.GetInt("XPReward");
         gameObject.GetComponent<Contracts>().xpReward = PlayerPrefs.GetInt("XPReward");
 
-        PlayerPrefs.GetInt("ClickProgress");
         gameObject.GetComponent<Contracts>().clickProgress = PlayerPrefs.GetInt("ClickProgress");
 
-        PlayerPrefs.GetInt("ClickGoal");
         gameObject.GetComponent<Contracts>().clickGoal = PlayerPrefs.GetInt("ClickGoal");
 
-        PlayerPrefs.GetInt("PeonProgress");
         gameObject.GetComponent<Contracts>().peonProgress = PlayerPrefs.GetInt("PeonProgress");
 
-        PlayerPrefs.GetInt("PeonGoal");
         gameObject.GetComponent<Contracts>().peonGoal = PlayerPrefs.GetInt("PeonGoal");
 
-        PlayerPrefs.GetInt("JackProgress");
         gameObject.GetComponent<Contracts>().jackProgress = PlayerPrefs.GetInt("JackProgress");
 
-        PlayerPrefs.GetInt("JackGoal");
         gameObject.GetComponent<Contracts>().jackGoal = PlayerPrefs.GetInt("JackGoal");
 
-        PlayerPrefs.GetFloat("ContractMinutes");
         gameObject.GetComponent<Contracts>().minutes = PlayerPrefs.GetFloat("ContractMinutes");
 
-        PlayerPrefs.GetFloat("ContractSeconds");
         gameObject.GetComponent<Contracts>().seconds = PlayerPrefs.GetFloat("ContractSeconds");
 
-        PlayerPrefs.GetFloat("ContractMiliSeconds");
         gameObject.GetComponent<Contracts>().milliseconds = PlayerPrefs.GetFloat("ContractMiliSeconds");
 
-        PlayerPrefs.GetFloat("ContractTime");
         gameObject.GetComponent<Contracts>().contractTime = PlayerPrefs.GetFloat("ContractTime");
 
-        PlayerPrefs.GetFloat("PlayedHours");
         gameObject.GetComponent<Statistics>().playedHours = PlayerPrefs.GetFloat("PlayedHours");
 
-        PlayerPrefs.GetFloat("PlayedMinutes");
         gameObject.GetComponent<Statistics>().playedMinutes = PlayerPrefs.GetFloat("PlayedMinutes");
 
-        PlayerPrefs.GetFloat("PlayedSeconds");
         gameObject.GetComponent<Statistics>().playedSeconds = PlayerPrefs.GetFloat("PlayedSeconds");
 
-        PlayerPrefs.GetFloat("PlayedMilliseconds");
         gameObject.GetComponent<Statistics>().playedMilliseconds = PlayerPrefs.GetFloat("PlayedMilliseconds");
 
-        PlayerPrefs.GetFloat("TotalTimePlayed");
         gameObject.GetComponent<Statistics>().totalTimePlayed = PlayerPrefs.GetFloat("TotalTimePlayed");
 
-        PlayerPrefs.GetFloat("TotalClicks");
         // Stored as a float by Save and cast back to int here.
         gameObject.GetComponent<Statistics>().totalClicks = (int)PlayerPrefs.GetFloat("TotalClicks");
 
@@ -199,10 +166,7 @@ public class SaveLoad : MonoBehaviour {
         currentDate = System.DateTime.Now;
         // Convert.ToInt64 throws if "sysString" is empty or not numeric; Start writes it
         // beforehand on the first run.
-        long temp = Convert.ToInt64(PlayerPrefs.GetString("sysString"));
-
-        // This local shadows the oldDate field, which is left unset.
-        DateTime oldDate = DateTime.FromBinary(temp);
+        DateTime oldDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("sysString")));
         print("oldDate: " + oldDate);
 
         // A clock set backwards counts as no time away.

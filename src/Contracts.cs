@@ -114,10 +114,10 @@ public class Contracts : MonoBehaviour
 
         // FindGameObjectsWithTag only finds active objects, so this hides whichever contract panel
         // is showing.
-        GameObject[] Contracts = GameObject.FindGameObjectsWithTag("Contract");
-        foreach (GameObject currContracts in Contracts)
+        GameObject[] shownContracts = GameObject.FindGameObjectsWithTag("Contract");
+        foreach (GameObject contract in shownContracts)
         {
-            currContracts.SetActive(false);
+            contract.SetActive(false);
         }
 
         // The upper bound is exclusive, so this picks 1 to 5.

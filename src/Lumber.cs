@@ -24,7 +24,7 @@ public class Lumber : MonoBehaviour
 
     // ienumerators for how long main screen will say how much lumber gained or how much xp gained by chopping tree
 
-    IEnumerator XP(float delay)
+    IEnumerator XPGained(float delay)
     {
         yield return new WaitForSeconds(delay);
         xpGainedText.text = string.Empty;
@@ -115,7 +115,7 @@ public class Lumber : MonoBehaviour
         // The text set above is cleared fadeOut seconds later; an unlisted treeType leaves the
         // previous text in place.
         StopAllCoroutines();
-        StartCoroutine(XP(fadeOut));
+        StartCoroutine(XPGained(fadeOut));
 
 
         //if axe is not interacted with in upgrade axe+0 else if axe upgrated inteacted once +1 axe upgrade is inteacted twice +2
